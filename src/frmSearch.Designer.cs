@@ -230,7 +230,7 @@ namespace Serzer2026
                         tmpListItem.ImageIndex = 8;
                     break;
                 case eMemberType.mtMethod:
-                    if (!chkShowParameterTypes.Checked) sDesc = si.DisplaySearchText + si.AlternateDescription;
+                    if (!chkShowParameterTypes.Checked) sDesc = si.DisplaySearchText + " " + si.AlternateDescription;
                     tmpListItem.ImageIndex = 2;
                     break;
                 case eMemberType.mtProperty:
