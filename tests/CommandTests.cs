@@ -3,6 +3,7 @@ namespace Serzer2026.Tests
     using System;
     using System.Linq;
     using System.Reflection;
+    using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using EnvDTE;
     using EnvDTE80;
@@ -55,15 +56,16 @@ namespace Serzer2026.Tests
             Assert.Equal(0, Run(source, form => { Type(form, "nothing"); Find<Button>(form, "btnOK").PerformClick(); }).Document.CaretLine);
         }
 
+        private static DTE2 Dte(object textDocument, object projectItem)
+        {
+            var document = HostObject.Make<Document>((member, args)
+                => member == "Object" ? textDocument : member == "get_Name" ? "Sample.cs" : projectItem);
+            return HostObject.Make<DTE2>((member, args) => document);
+        }
+
         [Fact]
         public void EachMissingPieceGetsItsOwnMessage()
         {
-            DTE2 Dte(object textDocument, object projectItem)
-            {
-                var document = HostObject.Make<Document>((member, args) => member == "Object" ? textDocument : projectItem);
-                return HostObject.Make<DTE2>((member, args) => document);
-            }
-
             var text = HostObject.Make<TextDocument>((member, args) => null);
             var noElements = HostObject.Make<ProjectItem>((member, args) => HostObject.Make<FileCodeModel>((m, a) => null));
             Assert.Equal(new[] { "Unable to obtain a DTE service." }, RunOn(null).Messages);
@@ -219,6 +221,51 @@ namespace Serzer2026.Tests
                 info.PerformClick();
                 Assert.True(form.SearchBox.Visible);
             });
+        }
+
+        [Fact]
+        public void TypesOfOtherLanguagesGetTheirIconAndAnUnreadableAccessIsNoted()
+        {
+            CodeElements Elements(params CodeElement[] items)
+                => HostObject.Make<CodeElements>((member, args) => member == "get_Count" ? (object)items.Length : items[(int)args[0] - 1]);
+            CodeElement Element(vsCMElement kind, string name, string language, Type type)
+                => HostObject.Make<CodeElement>((member, args) => member switch
+                {
+                    "get_Kind" => kind,
+                    "get_Name" => name,
+                    "get_Language" => language,
+                    "get_Access" when kind == vsCMElement.vsCMElementProperty => throw new COMException("unreadable"),
+                    "get_Access" => vsCMAccess.vsCMAccessPublic,
+                    "get_Type" => HostObject.Make<CodeTypeRef>((m, a) => "int"),
+                    "get_Getter" => HostObject.Make<CodeFunction>((m, a) => null),
+                    "get_Setter" => null,
+                    _ => Elements(),
+                }, typeof(CodeElement), type);
+
+            CodeElements elements = Elements(
+                Element(vsCMElement.vsCMElementClass, "Basic", CodeModelLanguageConstants.vsCMLanguageVB, typeof(CodeClass)),
+                Element(vsCMElement.vsCMElementClass, "Managed", CodeModelLanguageConstants.vsCMLanguageMC, typeof(CodeClass)),
+                Element(vsCMElement.vsCMElementInterface, "IBasic", CodeModelLanguageConstants.vsCMLanguageVB, typeof(CodeInterface)),
+                Element(vsCMElement.vsCMElementStruct, "Managed", CodeModelLanguageConstants.vsCMLanguageMC, typeof(CodeStruct)),
+                Element(vsCMElement.vsCMElementProperty, "Size", CodeModelLanguageConstants.vsCMLanguageVB, typeof(CodeProperty)));
+            var projectItem = HostObject.Make<ProjectItem>((member, args) => HostObject.Make<FileCodeModel>((m, a) => elements));
+            string[] rows = null;
+            bool errorShown = false;
+            RunOn(Dte(HostObject.Make<TextDocument>((member, args) => null), projectItem), form =>
+            {
+                rows = Rows(form);
+                errorShown = Find<Label>(form, "lblError").Visible;
+            });
+
+            Assert.Equal(new[]
+            {
+                "public||Basic |class|1",
+                "public||Managed |class|8",
+                "public|interface|IBasic |interface|1",
+                "public|struct|Managed |struct|8",
+                "|int|Size {get} (NOTE! COULD NOT DETERMINE ACCESS LEVEL)|property|4",
+            }, rows);
+            Assert.True(errorShown);
         }
 
         [Fact]

@@ -51,6 +51,15 @@ namespace Microsoft.VisualStudio.Shell
         public OleMenuCommandService(IServiceProvider serviceProvider) : base(serviceProvider)
         {
         }
+
+        /// <summary>
+        /// Adds a command of the menus, which Visual Studio allows on its UI thread only.
+        /// </summary>
+        public override void AddCommand(MenuCommand command)
+        {
+            ThreadHelper.ThrowIfNotOnUIThread();
+            base.AddCommand(command);
+        }
     }
 
     public abstract class Package : IServiceProvider
