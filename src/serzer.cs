@@ -312,7 +312,7 @@ namespace Serzer2026
                                 // The class is added before its members are recursed into, so its
                                 // ID is lower than every member's ID.
                                 lastAdded = AddSearchableItem(mCache, ce, ref anID, MetaDescription,
-                                    eMemberType.mtClass, cc.Access, anAlternateDescription);
+                                    eMemberType.mtClass, cc.Access, "class", anAlternateDescription);
 
                                 // These GUIDs are the code model language identifiers for C# and
                                 // VB; any other language is marked cfOther.

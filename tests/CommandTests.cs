@@ -119,7 +119,7 @@ namespace Serzer2026.Tests
             {
                 "public|interface|IShape {IDisposable, ICloneable}|interface|0",
                 "public|void|Draw ()|method|2",
-                "project|EventArgs|Circle {IShape, IComparable}|class|0",
+                "project|class|Circle {IShape, IComparable} EventArgs|class|0",
                 "private|int|radius |variable|6",
                 "private|int|diameter |variable|6",
                 "public||Changed |event|3",
@@ -169,7 +169,7 @@ namespace Serzer2026.Tests
 
                 foreach ((string box, string name) in new[]
                 {
-                    ("chkVars", "v "), ("chkMethods", "m ()"), ("chkProperties", "p {get, set}"), ("chkClass", "K "),
+                    ("chkVars", "v "), ("chkMethods", "m ()"), ("chkProperties", "p {get, set}"), ("chkClass", "K  Object"),
                     ("chkEnums", "En {}"), ("chkEvent", "e "), ("chkInterface", "I "), ("chkStruct", "S "),
                 })
                 {
@@ -259,8 +259,8 @@ namespace Serzer2026.Tests
 
             Assert.Equal(new[]
             {
-                "public||Basic |class|1",
-                "public||Managed |class|8",
+                "public|class|Basic |class|1",
+                "public|class|Managed |class|8",
                 "public|interface|IBasic |interface|1",
                 "public|struct|Managed |struct|8",
                 "|int|Size {get} (NOTE! COULD NOT DETERMINE ACCESS LEVEL)|property|4",
@@ -273,7 +273,7 @@ namespace Serzer2026.Tests
         {
             Run("class Broken { int kept; void Lost(int) { } int after; }", form =>
             {
-                Assert.Equal(new[] { "Broken ", "kept ", "after " }, Names(form));
+                Assert.Equal(new[] { "Broken  Object", "kept ", "after " }, Names(form));
                 Assert.True(Find<Label>(form, "lblError").Visible);
             });
         }
