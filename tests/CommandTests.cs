@@ -11,12 +11,14 @@ namespace Serzer2026.Tests
     using VisualStudioHost;
     using Xunit;
     using static Driver;
+    using static VisualStudioHost.Program;
 
     public class CommandTests
     {
         [Fact]
         public void LoadingThePackageRegistersTheCommandForTheUiThread()
         {
+            OnUiThread(() => { }); // The host's UI thread is up, as Visual Studio's is before it loads a package.
             var package = new Serzer2026Package();
             // Loaded from a thread other than the UI thread, as Visual Studio loads in the background.
             ThreadHelper.JoinableTaskFactory.Run(package.LoadAsync);

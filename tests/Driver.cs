@@ -2,7 +2,6 @@ namespace Serzer2026.Tests
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel.Design;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -18,7 +17,6 @@ namespace Serzer2026.Tests
     /// </summary>
     internal sealed class Driver
     {
-        public static readonly CommandID SerzerCommand = new CommandID(new Guid("7c3a9e2f-1b4d-4a8e-9f6c-3d5e7a1b9c0f"), 256);
         private static readonly SynchronizationContext UiThread = StartUiThread();
 
         private readonly HashSet<Form> answered = new HashSet<Form>();
@@ -51,22 +49,16 @@ namespace Serzer2026.Tests
             var run = new Driver { drive = drive };
             OnUiThread(() =>
             {
-                Package.AddGlobalService(typeof(EnvDTE.DTE), dte);
-                var package = new Serzer2026Package();
-                ThreadHelper.JoinableTaskFactory.Run(package.LoadAsync);
                 using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
                 {
                     timer.Tick += (sender, e) => run.Answer();
                     timer.Start();
-                    CommandsOf(package).GlobalInvoke(SerzerCommand);
+                    Program.RunSerzer(dte);
                 }
             });
             if (run.error != null) ExceptionDispatchInfo.Capture(run.error).Throw();
             return run;
         }
-
-        public static IMenuCommandService CommandsOf(AsyncPackage package)
-            => (IMenuCommandService)ThreadHelper.JoinableTaskFactory.Run(() => package.GetServiceAsync(typeof(IMenuCommandService)));
 
         public static void OnUiThread(Action action)
         {

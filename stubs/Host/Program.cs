@@ -8,20 +8,16 @@ namespace VisualStudioHost
     using Microsoft.VisualStudio.Shell;
     using Serzer2026;
 
-    internal static class Program
+    public static class Program
     {
+        public static readonly CommandID SerzerCommand = new CommandID(new Guid("7c3a9e2f-1b4d-4a8e-9f6c-3d5e7a1b9c0f"), 256);
+
         [STAThread]
         private static void Main(string[] args)
         {
             ThreadHelper.SetUIThread();
             OpenDocument document = args.Length > 0 ? new OpenDocument(args[0]) : null;
-            Package.AddGlobalService(typeof(EnvDTE.DTE), OpenDocument.Dte(document));
-
-            var package = new Serzer2026Package();
-            ThreadHelper.JoinableTaskFactory.Run(package.LoadAsync);
-            var commands = (IMenuCommandService)ThreadHelper.JoinableTaskFactory.Run(
-                () => package.GetServiceAsync(typeof(IMenuCommandService)));
-            commands.GlobalInvoke(new CommandID(new Guid("7c3a9e2f-1b4d-4a8e-9f6c-3d5e7a1b9c0f"), 256));
+            RunSerzer(OpenDocument.Dte(document));
 
             if (document == null || document.CaretLine == 0)
             {
@@ -31,5 +27,20 @@ namespace VisualStudioHost
             string line = document.Text.Split('\n')[document.CaretLine - 1].TrimEnd('\r');
             Console.WriteLine($"Caret at line {document.CaretLine}, column {document.CaretColumn}: {line}");
         }
+
+        /// <summary>
+        /// On the UI thread: registers <paramref name="dte"/> as Visual Studio's DTE, loads the
+        /// package and invokes the serzer command through its command service.
+        /// </summary>
+        public static void RunSerzer(object dte)
+        {
+            Package.AddGlobalService(typeof(EnvDTE.DTE), dte);
+            var package = new Serzer2026Package();
+            ThreadHelper.JoinableTaskFactory.Run(package.LoadAsync);
+            CommandsOf(package).GlobalInvoke(SerzerCommand);
+        }
+
+        public static IMenuCommandService CommandsOf(AsyncPackage package)
+            => (IMenuCommandService)ThreadHelper.JoinableTaskFactory.Run(() => package.GetServiceAsync(typeof(IMenuCommandService)));
     }
 }
