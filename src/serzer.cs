@@ -316,12 +316,12 @@ namespace Serzer2026
 
                                 // These GUIDs are the code model language identifiers for C# and
                                 // VB; any other language is marked cfOther.
-                                if (ce.Language == "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}")
+                                if (ce.Language == CodeModelLanguageConstants.vsCMLanguageCSharp)
                                 {
                                     // C#
                                     lastAdded._classFile = eClassFile.cfCSharp;
                                 }
-                                else if (ce.Language == "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}")
+                                else if (ce.Language == CodeModelLanguageConstants.vsCMLanguageVB)
                                 {
                                     // VB
                                     lastAdded._classFile = eClassFile.cfVB;
@@ -463,12 +463,12 @@ namespace Serzer2026
                                 lastAdded = AddSearchableItem(mCache, ce, ref anID, MetaDescription,
                                     eMemberType.mtInterface, TheirAccess, "interface");
 
-                                if (ce.Language == "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}")
+                                if (ce.Language == CodeModelLanguageConstants.vsCMLanguageCSharp)
                                 {
                                     // C#
                                     lastAdded._classFile = eClassFile.cfCSharp;
                                 }
-                                else if (ce.Language == "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}")
+                                else if (ce.Language == CodeModelLanguageConstants.vsCMLanguageVB)
                                 {
                                     // VB
                                     lastAdded._classFile = eClassFile.cfVB;
@@ -511,12 +511,12 @@ namespace Serzer2026
                                 lastAdded = AddSearchableItem(mCache, ce, ref anID, MetaDescription,
                                     eMemberType.mtStruct, TheirAccess, "struct");
 
-                                if (ce.Language == "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}")
+                                if (ce.Language == CodeModelLanguageConstants.vsCMLanguageCSharp)
                                 {
                                     // C#
                                     lastAdded._classFile = eClassFile.cfCSharp;
                                 }
-                                else if (ce.Language == "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}")
+                                else if (ce.Language == CodeModelLanguageConstants.vsCMLanguageVB)
                                 {
                                     // VB
                                     lastAdded._classFile = eClassFile.cfVB;
