@@ -108,7 +108,6 @@ namespace Serzer2026
                 int anAnswer;
                 vsCMPart aPart;
                 Document aDoc;
-                Type aDocType;
 
                 anApp = (DTE2)Package.GetGlobalService(typeof(EnvDTE.DTE));
                 if (anApp == null)
@@ -123,8 +122,6 @@ namespace Serzer2026
                     DoMessage("There is no active document available.");
                     return;
                 }
-
-                aDocType = aDoc.GetType();
 
                 TextDocument textDocument;
                 try
@@ -331,7 +328,7 @@ namespace Serzer2026
                                     lastAdded._classFile = eClassFile.cfOther;
                                 }
 
-                                FillStash(mCache, ((CodeClass)ce).Members, ref anID);
+                                FillStash(mCache, cc.Members, ref anID);
                             }
                             break;
                         case vsCMElement.vsCMElementEnum:
