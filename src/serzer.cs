@@ -395,24 +395,24 @@ namespace Serzer2026
                                 }
 
                                 vsCMAccess TheirAccess;
-                                string AlternateDescription1;
+                                string accessNote;
                                 // Reading the access level can throw for some properties; the item
                                 // is still added with the default access and a note, and the run
                                 // is flagged as not error free.
                                 try
                                 {
                                     TheirAccess = cpr.Access;
-                                    AlternateDescription1 = "";
+                                    accessNote = "";
                                 }
                                 catch
                                 {
                                     TheirAccess = vsCMAccess.vsCMAccessDefault;
-                                    AlternateDescription1 = "(NOTE! COULD NOT DETERMINE ACCESS LEVEL)";
+                                    accessNote = "(NOTE! COULD NOT DETERMINE ACCESS LEVEL)";
                                     mErrorFree = false;
                                 }
 
                                 AddSearchableItem(mCache, ce, ref anID, "{" + MetaDescription + "}",
-                                    eMemberType.mtProperty, TheirAccess, cpr.Type.AsString, AlternateDescription1);
+                                    eMemberType.mtProperty, TheirAccess, cpr.Type.AsString, accessNote);
                             }
                             break;
 
@@ -583,24 +583,24 @@ namespace Serzer2026
             vsCMAccess AAccess, string AType, string AAlternateDescription)
         {
             ThreadHelper.ThrowIfNotOnUIThread();
-            var hold = new cSearchItem();
-            hold.DisplaySearchText = ce.Name;
-            hold.SearchText = ce.Name;
-            hold.Description = ADescriptor;
-            hold.AlternateDescription = AAlternateDescription;
-            hold._memberType = AMemberType;
-            hold.ce = ce;
+            var newItem = new cSearchItem();
+            newItem.DisplaySearchText = ce.Name;
+            newItem.SearchText = ce.Name;
+            newItem.Description = ADescriptor;
+            newItem.AlternateDescription = AAlternateDescription;
+            newItem._memberType = AMemberType;
+            newItem.ce = ce;
             // The item takes the current ID and the counter moves on by one, so the next item gets
             // the following number.
-            hold.ID = anID;
-            hold._access = AAccess;
-            hold.mType = AType;
+            newItem.ID = anID;
+            newItem._access = AAccess;
+            newItem.mType = AType;
             anID++;
 
             // SortedList.Add throws on a duplicate key; keys stay unique as long as anID only
             // increases during one fill.
-            ACache.Add(hold.ID, hold);
-            return hold;
+            ACache.Add(newItem.ID, newItem);
+            return newItem;
         }
 
         /// <summary>
@@ -612,12 +612,12 @@ namespace Serzer2026
             string theResult;
             try
             {
-                System.Reflection.AssemblyFileVersionAttribute[] folks;
-                folks = (System.Reflection.AssemblyFileVersionAttribute[])
+                System.Reflection.AssemblyFileVersionAttribute[] fileVersionAttributes;
+                fileVersionAttributes = (System.Reflection.AssemblyFileVersionAttribute[])
                     typeof(serzer).Assembly.GetCustomAttributes
                         (typeof(System.Reflection.AssemblyFileVersionAttribute), false);
-                if (folks.Length > 0)
-                    theResult = folks[0].Version;
+                if (fileVersionAttributes.Length > 0)
+                    theResult = fileVersionAttributes[0].Version;
                 else
                     theResult = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
